@@ -23,7 +23,9 @@ public class JobTests
 	{
 		Scene.Start(1, 5);
 		Scene.Wait(6);
+		Scene.Tap(900, 540);
 		Assert.Contains("timer=00 state=2 mission=1 badge=level_1 screen=Mission_Failed Retry Exit gun=False input=False", Scene.State());
+		Assert.Contains("shots=0 ", Scene.State());
 	}
 
 	[Fact]
