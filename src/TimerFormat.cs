@@ -5,11 +5,8 @@ public class TimerFormat  {
 
 	public static string FormatTime(int time){
 		TimeSpan t = TimeSpan.FromSeconds(time);
-		string t2;
 		// Only the seconds part is shown, zero-padded. 75 gives "15" and 5 gives "05".
-		t2 = string.Format("{0:D2}",t.Seconds);
-		
-		return t2;
+		return string.Format("{0:D2}",t.Seconds);
 	}
 	
 	public static int getFontSize(int size) {
