@@ -3,7 +3,7 @@ using UnityEngine;
 public class TimerScript : MonoBehaviour {
 	public int Etimer;
 	public static int timeDuration;
-	private float startTime;
+	private float elapsedTime;
 	private int PauseTime;
 	
 	public GUIText Txt_Timer;
@@ -18,11 +18,11 @@ public class TimerScript : MonoBehaviour {
 	{
 		if(SubMissionManager.MissionState == 0 && BtnScript.Pause == false)
 		{
-			startTime = Time.timeSinceLevelLoad;
+			elapsedTime = Time.timeSinceLevelLoad;
 			// With timeDuration 60 and 45.7 s elapsed, (int)14.3 gives 14. timeScale 0 stops
 			// timeSinceLevelLoad, which freezes the count.
-			Etimer = (int)((timeDuration) - (startTime));
-			Txt_Timer.text = string.Empty + TimerFormat.FormatTime(Etimer);
+			Etimer = (int)(timeDuration - elapsedTime);
+			Txt_Timer.text = TimerFormat.FormatTime(Etimer);
 			
 		} 
 		else if(SubMissionManager.MissionState == 0 && BtnScript.Pause == true)
