@@ -58,8 +58,7 @@ public class FPSInputController : MonoBehaviour
 	{
 		if(BtnScript.Pause == false)
 		{
-		Vector2 touchMovel = touchMove.OnDragDirection(true);
-		FPSmotor.Aim(touchMovel);
+		FPSmotor.Aim(touchMove.OnDragDirection(true));
 		} 
 	}
 	
